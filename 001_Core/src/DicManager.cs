@@ -15,7 +15,7 @@ namespace Core
         /// <summary>
         /// Name of the dictionaries subdirectory containing dictionary files
         /// </summary>
-        private const string DIC_PATH = @"Data\Dictionaries";
+        private const string DIC_PATH = "Data/Dictionaries";
         /// <summary>
         /// String containing file format of dictionary files
         /// </summary>
@@ -66,13 +66,13 @@ namespace Core
             if (Directory.Exists(DIC_PATH))
             {
                 dicFiles = new List<string>();
-                // Entries are full relative paths such as "Data\Dictionaries\x.dic", not bare
+                // Entries are full relative paths such as "Data/Dictionaries/x.dic", not bare
                 // names; getDictionaries strips the folder and extension again.
                 dicFiles.AddRange(Directory.GetFiles(DIC_PATH, "*.dic"));
             }
             else
             {
-                throw new Exception("Dictionaries directory 'Data\\Dictionaries' does not exist");
+                throw new Exception("Dictionaries directory 'Data/Dictionaries' does not exist");
             }
             
         }

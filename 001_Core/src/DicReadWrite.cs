@@ -142,9 +142,6 @@ namespace Core
                     
                 }
             }
-            // Blocks until a line is read from the console, so read waits for input before
-            // returning.
-            Console.ReadLine();
             reader.Close();
             return dic;
         }
