@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
 using Core;
 using Xunit;
 
@@ -110,6 +111,15 @@ namespace ZennoNor.Tests
             File.WriteAllText("merged.dic", "<dictionary><name>M</name><word><term>bil</term><definition>car</definition></word>"
                 + "<word><term>bil</term><definition>auto</definition></word></dictionary>");
             Assert.Equal(new[] { "car", "auto" }, DicReadWrite.read("merged.dic").getDefinitions("bil").Cast<string>());
+
+            MemoryStream stream = new MemoryStream();
+            new BinaryFormatter().Serialize(stream, dic);
+            stream.Position = 0;
+            Dic copy = (Dic)new BinaryFormatter().Deserialize(stream);
+            Assert.Equal("English", copy.ToDictionaryName);
+            Assert.Equal(new[] { "glad", "lykkelig" }, copy.getTerms("happy").Cast<string>());
+            copy.addTerm("katt", new[] { "cat" });
+            Assert.Equal(4, copy.countTerms);
         }
 
         [Fact]
@@ -121,6 +131,10 @@ namespace ZennoNor.Tests
             Assert.Null(manager.currDic);
             manager.createDictionary("Fresh");
             Assert.Equal(new[] { "Default dictionary", "Fresh" }, manager.getDictionaries());
+            manager.createDictionary("Default dictionary");
+            Assert.Equal(new[] { "Default dictionary", "Fresh" }, manager.getDictionaries());
+            Assert.True(manager.loadDic("Default dictionary"));
+            Assert.Equal(8, manager.currDic.countTerms);
             Assert.True(manager.loadDic("Fresh"));
             Assert.Equal(0, manager.currDic.countTerms);
         }

@@ -42,12 +42,20 @@ namespace Core
         public Dic(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext ctxt)
         {
             name = (string)info.GetValue("name", typeof(string));
+            FromDictionaryName = (string)info.GetValue("from", typeof(string));
+            ToDictionaryName = (string)info.GetValue("to", typeof(string));
+            termDictionary = (SortedDictionary<String, Word<String>>)info.GetValue("terms", typeof(SortedDictionary<String, Word<String>>));
+            definitionDictionary = (SortedDictionary<String, Word<String>>)info.GetValue("definitions", typeof(SortedDictionary<String, Word<String>>));
         }
 
         public void GetObjectData(System.Runtime.Serialization.SerializationInfo info, 
             System.Runtime.Serialization.StreamingContext ctxt)
         {
             info.AddValue("name", name);
+            info.AddValue("from", FromDictionaryName);
+            info.AddValue("to", ToDictionaryName);
+            info.AddValue("terms", termDictionary);
+            info.AddValue("definitions", definitionDictionary);
         }
 
         /// <summary>
@@ -138,7 +146,6 @@ namespace Core
         {
             get
             {
-                // Null only for an instance built by the serialization constructor.
                 if (termDictionary != null)
                     return termDictionary.Count;
                 else

@@ -90,8 +90,14 @@ namespace Core
             return loadDic(dicName);
         }
 
+        /// <summary>
+        /// Leaves an existing dictionary file and the list unchanged.
+        /// </summary>
         public void createDictionary(string dicName)
         {
+            if (File.Exists(Path.Combine(DIC_PATH, toDicFileName(dicName))))
+                return;
+
             Dic newDic = new Dic(dicName);
             DicReadWrite.write(Path.Combine(DIC_PATH, toDicFileName(dicName)), newDic);
             // This adds the bare name, while the constructor stored paths; getDictionaries still

@@ -67,8 +67,6 @@ namespace Core
 
         public static Dic read(string filename)
         {    
-            // The reader is not in a using block, so an exception while parsing leaves the file
-            // open.
             XmlTextReader reader = new XmlTextReader(filename);
             // DTDs are refused and no resolver is set, so the file cannot pull in outside
             // entities.
@@ -79,104 +77,115 @@ namespace Core
             string term = "";
             List<String> definitions = new List<string>();
 
-            while (reader.Read())
+            try
             {
-                switch (reader.NodeType)
+                while (reader.Read())
                 {
+                    switch (reader.NodeType)
+                    {
 
-                    case XmlNodeType.Element://if a new tag-label tagger is used
-                        if (reader.Name.Equals(DIC_NAME_TAG))
-                        {
-                            //NOTE: THIS IS THE NAME OF THE FILE, not of the Dic-file being read
-                            reader.Read();
-                            dic.name = reader.Value;
-                        }
-                        else if (reader.Name.Equals(FROM_TAG))
-                        {
-                            reader.Read();
-                            dic.FromDictionaryName = reader.Value;
-                        }
-                        else if (reader.Name.Equals(TO_TAG))
-                        {
-                            reader.Read();
-                            dic.ToDictionaryName = reader.Value;
-                        }
-                        else if (reader.Name.Equals(WORD_TAG))
-                        {//a new term is started.
-                            // Resetting here keeps definitions of one word element from leaking
-                            // into the next.
-                            term = "";
-                            definitions = new List<string>();
-                        }
-                        else if (reader.Name.Equals(TERM_TAG))
-                        {
-                            //get term from tag.
-                            reader.Read();
-                            term = reader.Value;
-                        }
-                        else if (reader.Name.Equals(DEFINITION_TAG))
-                        {
-                            //get definition from tag
-                            reader.Read();
-                            definitions.Add(reader.Value);
-                        }
-                        break;
+                        case XmlNodeType.Element://if a new tag-label tagger is used
+                            if (reader.Name.Equals(DIC_NAME_TAG))
+                            {
+                                //NOTE: THIS IS THE NAME OF THE FILE, not of the Dic-file being read
+                                reader.Read();
+                                dic.name = reader.Value;
+                            }
+                            else if (reader.Name.Equals(FROM_TAG))
+                            {
+                                reader.Read();
+                                dic.FromDictionaryName = reader.Value;
+                            }
+                            else if (reader.Name.Equals(TO_TAG))
+                            {
+                                reader.Read();
+                                dic.ToDictionaryName = reader.Value;
+                            }
+                            else if (reader.Name.Equals(WORD_TAG))
+                            {//a new term is started.
+                                // Resetting here keeps definitions of one word element from leaking
+                                // into the next.
+                                term = "";
+                                definitions = new List<string>();
+                            }
+                            else if (reader.Name.Equals(TERM_TAG))
+                            {
+                                //get term from tag.
+                                reader.Read();
+                                term = reader.Value;
+                            }
+                            else if (reader.Name.Equals(DEFINITION_TAG))
+                            {
+                                //get definition from tag
+                                reader.Read();
+                                definitions.Add(reader.Value);
+                            }
+                            break;
 
-                    case XmlNodeType.Text://does not get used atm.
-                        break;
+                        case XmlNodeType.Text://does not get used atm.
+                            break;
 
-                    case XmlNodeType.EndElement://if end tag is used
+                        case XmlNodeType.EndElement://if end tag is used
 
-                        if (reader.Name.Equals(WORD_TAG))
-                        {//if end of a term is reached, add the term to Dic.
-                            string[] def = definitions.ToArray();
-                            // addTerm merges, so repeated word elements with the same term add
-                            // their definitions to one entry.
-                            dic.addTerm(term, def);
-                        }
-                        break;
+                            if (reader.Name.Equals(WORD_TAG))
+                            {//if end of a term is reached, add the term to Dic.
+                                string[] def = definitions.ToArray();
+                                // addTerm merges, so repeated word elements with the same term add
+                                // their definitions to one entry.
+                                dic.addTerm(term, def);
+                            }
+                            break;
 
-                    case XmlNodeType.Attribute: //does not get used atm.
+                        case XmlNodeType.Attribute: //does not get used atm.
+                            
+                            break;
                         
-                        break;
-                    
+                    }
                 }
             }
-            reader.Close();
+            finally
+            {
+                reader.Close();
+            }
             return dic;
         }
 
         public static void write(string filename, Dic dic)
         {
-            // Overwrites an existing file; as in read, the writer stays open if an exception is
-            // thrown.
+            // Overwrites an existing file.
             XmlTextWriter writer = new XmlTextWriter(filename, Encoding.UTF8);
             writer.Formatting = Formatting.Indented;
 
-            writer.WriteStartDocument();
-            writer.WriteStartElement(DICTIONARY_TAG);
-            writer.WriteElementString(DIC_NAME_TAG, dic.name);
-
-            writer.WriteStartElement(LANGUAGE_TAG);
-            writer.WriteElementString(FROM_TAG, dic.FromDictionaryName);
-            writer.WriteElementString(TO_TAG, dic.ToDictionaryName);
-            writer.WriteEndElement();
-
-            // Terms come out in sorted key order, because terms() returns the keys of a
-            // SortedDictionary.
-            foreach (String s in dic.terms())
+            try
             {
-                writer.WriteStartElement(WORD_TAG);
-                writer.WriteElementString(TERM_TAG, s);
-                foreach (String def in dic.getDefinitions(s))
-                {
-                    writer.WriteElementString(DEFINITION_TAG, def);
-                }
+                writer.WriteStartDocument();
+                writer.WriteStartElement(DICTIONARY_TAG);
+                writer.WriteElementString(DIC_NAME_TAG, dic.name);
+
+                writer.WriteStartElement(LANGUAGE_TAG);
+                writer.WriteElementString(FROM_TAG, dic.FromDictionaryName);
+                writer.WriteElementString(TO_TAG, dic.ToDictionaryName);
                 writer.WriteEndElement();
+
+                // Terms come out in sorted key order, because terms() returns the keys of a
+                // SortedDictionary.
+                foreach (String s in dic.terms())
+                {
+                    writer.WriteStartElement(WORD_TAG);
+                    writer.WriteElementString(TERM_TAG, s);
+                    foreach (String def in dic.getDefinitions(s))
+                    {
+                        writer.WriteElementString(DEFINITION_TAG, def);
+                    }
+                    writer.WriteEndElement();
+                }
+                // Closes the dictionary root; the language element was closed above.
+                writer.WriteFullEndElement();
             }
-            // Closes the dictionary root; the language element was closed above.
-            writer.WriteFullEndElement();
-            writer.Close();
+            finally
+            {
+                writer.Close();
+            }
         }
     }
 }

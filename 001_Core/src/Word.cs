@@ -8,6 +8,7 @@ namespace Core
     /// This class describes a word, which is either a term or a definition.
     /// The word contains data, of a data type, and a collection of its neighbours.
     /// </summary>
+    [Serializable]
     public class Word<T>
     {
         public Word(T data)
