@@ -95,11 +95,12 @@ namespace Core
         /// </summary>
         public void createDictionary(string dicName)
         {
-            if (File.Exists(Path.Combine(DIC_PATH, toDicFileName(dicName))))
+            string filePath = Path.Combine(DIC_PATH, toDicFileName(dicName));
+            if (File.Exists(filePath))
                 return;
 
             Dic newDic = new Dic(dicName);
-            DicReadWrite.write(Path.Combine(DIC_PATH, toDicFileName(dicName)), newDic);
+            DicReadWrite.write(filePath, newDic);
             // This adds the bare name, while the constructor stored paths; getDictionaries still
             // yields the same name for both, because GetFileNameWithoutExtension on a bare name
             // without a dot returns it unchanged.
