@@ -68,7 +68,7 @@ namespace Core
                 dicFiles = new List<string>();
                 // Entries are full relative paths such as "Data/Dictionaries/x.dic", not bare
                 // names; getDictionaries strips the folder and extension again.
-                dicFiles.AddRange(Directory.GetFiles(DIC_PATH, "*.dic"));
+                dicFiles.AddRange(Directory.GetFiles(DIC_PATH, "*." + DIC_EXTENTION));
             }
             else
             {
